@@ -8,6 +8,7 @@ public class ADManager1 : MonoBehaviour
     [SerializeField] private MainManager MainMan;
     private InterstitialAd interstitial;
     private bool requestAD_bool = false;
+    private bool failedAD_bool = false;
     public void DebugButton(){
     }
     public void CheckRequest()
@@ -69,9 +70,16 @@ public class ADManager1 : MonoBehaviour
                 interstitial.Show();
             }
             else{
-                // Retries every second until the ad is loaded. Invoke finds the method by name, so
-                // renaming ShowInterstitial breaks the retry.
+                // Retries every second, in one chain, until the ad is loaded. An ad that failed to
+                // load is requested again, and a failed load stops the retries. Invoke finds the
+                // method by name, so renaming ShowInterstitial breaks the retry.
+                CancelInvoke("ShowInterstitial");
                 Invoke("ShowInterstitial",1f);
+                if (failedAD_bool)
+                {
+                    failedAD_bool = false;
+                    RequestInterAD();
+                }
             }
     }
 
@@ -82,6 +90,8 @@ public class ADManager1 : MonoBehaviour
     {
         // "internet", "show" and "fechou" must match the ids MainManager.UnlockPiano compares
         // against.
+        failedAD_bool = true;
+        CancelInvoke("ShowInterstitial");
         MainMan.UnlockPiano(false, "internet");
     }
     public void HandleInterstitialOpened(object sender, System.EventArgs args)

@@ -61,6 +61,7 @@ namespace UnityEngine
         readonly List<IEnumerator> routines = new();
         readonly List<(float at, string name)> invokes = new();
         public void Invoke(string methodName, float time) => invokes.Add((Player.time + time, methodName));
+        public void CancelInvoke(string methodName) => invokes.RemoveAll(invoke => invoke.name == methodName);
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext()) routines.Add(routine);

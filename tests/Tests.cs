@@ -41,12 +41,11 @@ public class Tests
     }
 
     [Fact]
-    public void OfflineShowsNoInternetThenThePromptAndNoAd()
+    public void OfflineShowsNoInternetAndEachTapRequestsTheAdOnceMore()
     {
-        var lines = Run("tap", "offline");
+        var lines = Run("tap\ntap", "offline");
         Assert.Equal(Unlocked + " | <#ce1a1a>Sem Internet", lines[6]);
-        Assert.Equal(Prompt, lines[^2]);
-        Assert.DoesNotContain(" * AD Loaded", lines);
+        Assert.Equal(new[] { Prompt, " * RequestAD OK", "<#ce1a1a>Sem Internet", " * RequestAD OK", "" }, lines[7..]);
     }
 
     [Theory]
